@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class SampleInfo : MonoBehaviour{
+
+	/// <summary>
+	/// OnGUI can run several times per frame, so the labels and button are rebuilt on every call.
+	/// </summary>
+	void OnGUI(){
+		
+		GUILayout.Label("iTween can spin, shake, punch, move, handle audio, fade color and transparency \nand much more with each task needing only one line of code.");
+		
+		GUILayout.BeginHorizontal();
+		GUILayout.Label("iTween works with C#, JavaScript and Boo. For full documentation and examples visit:");
+		
+		// Button returns true only on the call where the click happens, so the page opens once per
+		// click.
+		if(GUILayout.Button("http://itween.pixelplacement.com")){
+			
+			Application.OpenURL("http://itween.pixelplacement.com");
+			
+		}
+		
+		GUILayout.EndHorizontal();
+		
+	}
+	
+}
