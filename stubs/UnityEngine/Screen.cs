@@ -1,0 +1,9 @@
+// Stand-in for Unity's engine: one fixed screen.
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int width { get { return 1920; } }
+		public static int height { get { return 1080; } }
+	}
+}
