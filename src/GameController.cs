@@ -19,6 +19,8 @@ public class GameController : MonoBehaviour {
 
     private int enemiesGeneratedCount = 0;
 
+    private float lastShotTime = -100f;
+
     public TextMesh airstrikeCounterText;
 
     public TextMesh healthkitCounterText;
@@ -36,6 +38,7 @@ public class GameController : MonoBehaviour {
         // Assets, guns and enemies are set up here after Level has been assigned above, since
         // InitializeEnemies reads it.
         StartCoroutine(InitializeGameValues());
+        StartCoroutine(LevelTimeCoroutine());
         ManageAds();
 	}
 
@@ -51,6 +54,7 @@ public class GameController : MonoBehaviour {
 
 	void OnEnable(){
 		EventBroadcaster.SwapGun_Click_Event += HandleSwapGun_Click_Event;
+		EventBroadcaster.Fire_Button_Click_Event += HandleFire_Button_Click_Event;
 		EventBroadcaster.BulletHitEnemy_Event += HandleBulletHitEnemy_Event;
 		EventBroadcaster.Firing_Event += HandleFiring_Event;
 		EventBroadcaster.Reload_ButtonClickedEvent += HandleReload_ButtonClickedEvent;
@@ -74,6 +78,7 @@ public class GameController : MonoBehaviour {
 
 	void OnDisable(){
 		EventBroadcaster.SwapGun_Click_Event -= HandleSwapGun_Click_Event;
+		EventBroadcaster.Fire_Button_Click_Event -= HandleFire_Button_Click_Event;
 		EventBroadcaster.BulletHitEnemy_Event -= HandleBulletHitEnemy_Event;
 		EventBroadcaster.Firing_Event -= HandleFiring_Event;
 		EventBroadcaster.Reload_ButtonClickedEvent -= HandleReload_ButtonClickedEvent;
@@ -86,6 +91,16 @@ public class GameController : MonoBehaviour {
         EventBroadcaster.GameTimeOver_Event -= HandleGameTimeOver_Event;
         EventBroadcaster.Headshot_Event -= HandleHeadshot_Event;
 	}
+
+    // The level's time runs in scaled time, so a pause stops it.
+    IEnumerator LevelTimeCoroutine()
+    {
+        yield return new WaitForSeconds(MainGame.Instance.Level.LevelTime);
+        if (enemyKilledCount < MainGame.Instance.Level.NumberOfEnemies)
+        {
+            GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().GameTimeOver();
+        }
+    }
 
     void HandleGameTimeOver_Event()
     {
@@ -162,6 +177,7 @@ public class GameController : MonoBehaviour {
     void HandleHealthPackButtonClicked_Event()
     {
         MainGame.Instance.Player.storeItems[ItemType.HealthKit].count -= 1;
+        MainGame.Instance.Player.health = MainGame.Instance.Player.totalHealth;
         // Unlike the airstrike count this is not followed by Save, so it persists only when a
         // later Save runs.
         PlayerPrefs.SetInt(Constants.PLAYER_PREF_HELTH_KIT_COUNT, MainGame.Instance.Player.storeItems[ItemType.HealthKit].count);
@@ -214,6 +230,15 @@ public class GameController : MonoBehaviour {
 		}
 	}
 	
+	// A shot only with rounds left in the clip and once the gun's Speed, in seconds, has passed
+	// since the last one.
+	void HandleFire_Button_Click_Event(){
+		if (MainGame.Instance.CurrentGun.NumberOfBulletsFired < MainGame.Instance.CurrentGun.ClipSize && Time.time - lastShotTime >= MainGame.Instance.CurrentGun.Speed) {
+			lastShotTime = Time.time;
+			GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().FiringEvent();
+		}
+	}
+
 	//handle firing event
 	void HandleFiring_Event(){
 		MainGame.Instance.GunsDictionary [MainGame.Instance.CurrentGun.Type].NumberOfBulletsFired += 1;
@@ -302,6 +327,9 @@ public class GameController : MonoBehaviour {
 
 	void InitializeAvailableGuns(){
 		MainGame.Instance.InitializeGuns ();
+		// Rebuilding the guns drops their unlocks, so the saved ones, bought guns among them, are
+		// read again.
+		MainGame.Instance.InitializeGame_FromPlayerPrefernces ();
 		availableGuns = new List<GunType> ();
 		if ((MainGame.Instance.GunsDictionary != null) && (MainGame.Instance.GunsDictionary.Count > 0)) {
 			foreach (KeyValuePair<GunType, Gun> entry in MainGame.Instance.GunsDictionary) {

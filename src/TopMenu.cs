@@ -7,6 +7,9 @@ public class TopMenu : MonoBehaviour
 
 	public GameObject[] disableBlocks;
 
+	private Ray ray;
+	private RaycastHit hit;
+
 	// Use this for initialization
 	void Start ()
 	{
@@ -33,5 +36,17 @@ public class TopMenu : MonoBehaviour
 		// Reads the saved coins each frame, so the text shows what BuyItem wrote.
 		playerCoinsText.text = PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS).ToString();
 		levelsCountText.text = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED).ToString();
+
+		// A level button is named by its level number. A locked level's block lies in front of its
+		// button and takes the click.
+		if(Input.GetMouseButtonDown(0))
+		{
+			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if(Physics.Raycast(ray, out hit) && hit.collider.transform.tag == "LevelButton")
+			{
+				MainGame.Instance.Game.currenLevel = int.Parse(hit.collider.name);
+				Application.LoadLevel(MainGame.Instance.LevelsDictionary[MainGame.Instance.Game.currenLevel].EnviromentType.ToString());
+			}
+		}
 	}
 }
