@@ -122,10 +122,13 @@ public class EnemyHandler : MonoBehaviour {
     /// </summary>
     void HandleAirStrikeButtonClicked_Event()
     {
+        // An enemy already dead ignores the air strike, as it ignores shots.
+        if (isDead)
+        {
+            return;
+        }
         enemy.Health = 0;
         isDead = true;
-        // DieEnemy runs even for an enemy already dead, so it can fire EnemyKilled again and free
-        // its slot twice.
         DieEnemy();
     }
 
@@ -168,10 +171,10 @@ public class EnemyHandler : MonoBehaviour {
             if(firingTimer.Toggle()){
                 ShowMuzzle();
             
-            GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().EnemyBulletHitPlayer();
-            // Health drops before the broadcast is handled elsewhere, yet the broadcast comes
-            // first; a listener reading health sees the old value.
+            // Health drops before the broadcast, so a listener reading health sees the value after
+            // the hit.
             MainGame.Instance.Player.health -= enemy.DamageFactor;
+            GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().EnemyBulletHitPlayer();
             }
         }
 

@@ -26,7 +26,7 @@ public class InAppPurchase : MonoBehaviour {
 		coins3Text.text ="x"+ coins3.ToString();
 		priceCoins1Text.text = priceCoins1.ToString();
 		priceCoins2Text.text = priceCoins2.ToString();
-		priceCoins3Text.text = priceCoins3.ToString()+".00";
+		priceCoins3Text.text = priceCoins3.ToString();
 		storeScript = gameObject.AddComponent<StoreScript>();
 		storeScript.OnSuccessfullPurchase_Event += new Action<string>(OnPurchasingProductEvent);
 	}

@@ -134,7 +134,7 @@ public class SoundManager : MonoBehaviour {
 			} else if (MainGame.Instance.CurrentGun.Type == GunType.Gun2 && !audio.isPlaying) {
 				audio.PlayOneShot (AK47Sound);
 			} else if (MainGame.Instance.CurrentGun.Type == GunType.Gun3 && !audio.isPlaying) {
-				audio.PlayOneShot (M9Sound);
+				audio.PlayOneShot (M16Sound);
 			}
 		}
 	}

@@ -28,10 +28,10 @@ public class UI_InputManager : MonoBehaviour {
 				if(Physics.Raycast(ray, out hit))
 				{
 					
-					// Fire is not gated by IsPopupActive, unlike the other gameplay buttons.
 					if(hit.collider.transform.tag == "FireButton")
 					{
-						GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().FireButtonClicked();
+						if(!IsPopupActive())
+							GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().FireButtonClicked();
 					}
 					if(hit.collider.transform.tag == "ReloadButton")
 					{
