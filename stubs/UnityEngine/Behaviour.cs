@@ -31,7 +31,7 @@ namespace UnityEngine
 				awoken = true;
 				Engine.Call(this, "Awake");
 			}
-			bool on = live && enabledFlag && !removed && gameObject.activeInHierarchy;
+			bool on = live && isActiveAndEnabled;
 			if (on && !onEnabled)
 			{
 				onEnabled = true;
