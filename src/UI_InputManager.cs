@@ -83,13 +83,14 @@ public class UI_InputManager : MonoBehaviour {
 				{
 					Application.LoadLevel("LevelSelection");
 				}
-				// Clears the pause, game-over and level-complete flags so they do not carry into
-				// the next game.
+				// Clears the pause, game-over and level-complete flags, and sets time running again,
+				// so they do not carry into the menus and the next game.
 				if(hit.collider.transform.tag == "HomeButton")
 				{
 					MainGame.Instance.Game.isGamePaused = false;
 					MainGame.Instance.Game.isGameOver = false;
 					MainGame.Instance.Game.isLevelCompleted = false;
+					Time.timeScale = 1;
 					Application.LoadLevel("MainMenu");
 				}
 				if(hit.transform.tag == "ResumeButton")

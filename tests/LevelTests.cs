@@ -106,6 +106,8 @@ public class LevelTests : HostTest
 		Run("wait 0.02");
 		Assert.Equal("x 8", Text("bulletCountText"));
 		Assert.False(Active("reloadText"));
+		Run("wait 1");
+		Assert.Equal(Vector3.one, Find("bulletsCountContainer").transform.localScale);
 	}
 
 	[Fact]
@@ -241,9 +243,9 @@ public class LevelTests : HostTest
 		Assert.Equal("15", Text("coinsText"));
 		Assert.Contains("ShowInterstitial", Output);
 		Assert.Equal(0.7f, Find("flair").GetComponent<Renderer>().material.color.a);
-		Time.timeScale = 1f;
+		float turned = Find("flair").transform.localEulerAngles.z;
 		Run("wait 1");
-		Assert.InRange(Find("flair").transform.localEulerAngles.z, 5f, 15f);
+		Assert.InRange(Find("flair").transform.localEulerAngles.z - turned, 9f, 11f);
 		Run("click ContinueButton");
 		Assert.Equal("LevelSelection", Engine.SceneName);
 	}

@@ -6,17 +6,15 @@ public class LibraryTests : HostTest
 	[Fact]
 	public void TouchMoversFollowDragsButNotWhilePaused()
 	{
-		Engine.LoadScene("Store");
-		Run("drag 100 0 BottomDescriptionBar", "wait 2");
-		Assert.Equal(50f, Find("BottomDescriptionBar").transform.position.x, 0);
-		Engine.LoadScene("StoreGuns");
-		Run("drag 10 0 gun1", "wait 2");
-		Assert.Equal(40f, Find("gun1").transform.eulerAngles.y, 0);
 		Play(1);
 		Run("drag 100 40", "wait 2");
 		Assert.Equal("(50, 20, -30)", Find("SmoothTouchMovement").transform.position.ToString("F0"));
 		Run("click PauseButton", "drag 100 0", "click ResumeButton", "wait 2");
 		Assert.Equal("(50, 20, -30)", Find("SmoothTouchMovement").transform.position.ToString("F0"));
+		Run("click PauseButton", "click HomeButton", "click StoreButton", "drag 100 0 BottomDescriptionBar", "wait 2");
+		Assert.Equal(50f, Find("BottomDescriptionBar").transform.position.x, 0);
+		Run("click GunsButton_StoreMenu", "drag 10 0 gun1", "wait 2");
+		Assert.Equal(40f, Find("gun1").transform.eulerAngles.y, 0);
 	}
 
 	[Fact]

@@ -12,6 +12,7 @@ public class iTween : MonoBehaviour
 	public enum LoopType { none, loop, pingPong }
 
 	string kind;
+	Hashtable args;
 	bool relative;
 	bool punch;
 	readonly bool[] given = new bool[3];
@@ -49,14 +50,22 @@ public class iTween : MonoBehaviour
 	/// <summary>Fades the alpha of the object's renderers to "alpha" (or "amount").</summary>
 	public static void FadeTo(GameObject target, Hashtable args) { Launch(target, args, "fade", false, false); }
 
-	/// <summary>A new tween of a kind replaces the one of that kind running on the object.</summary>
+	/// <summary>A new tween of a kind replaces the one of that kind running on the object, unless
+	/// that one is the same tween (same call, same arguments): then it is left to run.</summary>
 	static void Launch(GameObject target, Hashtable args, string kind, bool relative, bool punch)
 	{
 		foreach (Component c in target.components.ToArray())
-			if (c is iTween && ((iTween)c).kind == kind)
-				Engine.Remove(c);
+		{
+			iTween running = c as iTween;
+			if (running == null || running.kind != kind)
+				continue;
+			if (running.relative == relative && running.punch == punch && Same(running.args, args))
+				return;
+			Engine.Remove(c);
+		}
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
+		tween.args = args;
 		tween.relative = relative;
 		tween.punch = punch;
 		for (int i = 0; i < 3; i++)
@@ -73,6 +82,16 @@ public class iTween : MonoBehaviour
 		tween.loopType = args.Contains("looptype") ? (LoopType)Enum.Parse(typeof(LoopType), args["looptype"].ToString(), true) : LoopType.none;
 		tween.ignoreTimeScale = args.Contains("ignoretimescale") && Convert.ToBoolean(args["ignoretimescale"]);
 		tween.oncomplete = args["oncomplete"] as string;
+	}
+
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count)
+			return false;
+		foreach (DictionaryEntry entry in a)
+			if (!b.Contains(entry.Key) || !Equals(entry.Value, b[entry.Key]))
+				return false;
+		return true;
 	}
 
 	static float Number(object value)
