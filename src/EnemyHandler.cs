@@ -311,8 +311,10 @@ public class EnemyHandler : MonoBehaviour {
 		//change player state to Die
         enemy.State = EnemyState.Death;
         GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().EnemyKilled();
-		// The 2 second delay leaves time for the death animation before removal.
+		// The 2 second delay leaves time for the death animation before removal; the enemy's own
+		// timer object goes with it.
 		Destroy (gameObject,2f);
+		Destroy (firingTimer.gameObject,2f);
 	}
 
     void UpdateEnemyHealthBar()

@@ -307,8 +307,8 @@ public class GameController : MonoBehaviour {
 
     void SetPlayerAssets()
     {
-        MainGame.Instance.Player.storeItems[ItemType.Airstrike].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_AIRSTRIKE_COUNT);
-        MainGame.Instance.Player.storeItems[ItemType.HealthKit].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_HELTH_KIT_COUNT);
+        MainGame.Instance.Player.storeItems[ItemType.Airstrike].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_AIRSTRIKE_COUNT, MainGame.Instance.Player.storeItems[ItemType.Airstrike].count);
+        MainGame.Instance.Player.storeItems[ItemType.HealthKit].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_HELTH_KIT_COUNT, MainGame.Instance.Player.storeItems[ItemType.HealthKit].count);
         
         airstrikeCounterText.text = MainGame.Instance.Player.storeItems[ItemType.Airstrike].count.ToString();
         healthkitCounterText.text = MainGame.Instance.Player.storeItems[ItemType.HealthKit].count.ToString();
@@ -346,7 +346,8 @@ public class GameController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKeyDown(KeyCode.Escape))
+		// Pausing an ended game would let Resume run it again.
+		if(Input.GetKeyDown(KeyCode.Escape) && !MainGame.Instance.Game.isGameOver && !MainGame.Instance.Game.isLevelCompleted)
 		{
 			GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().GamePaused();
 		}

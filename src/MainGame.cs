@@ -156,8 +156,8 @@ public class MainGame {
 	private void InitializePlayer()
 	{
 		Dictionary<ItemType, StoreItem> storeItems1 = new Dictionary<ItemType, StoreItem>();
-		// Starting inventory. Loading saved progress overwrites these counts, including with 0
-		// when nothing is saved.
+		// Starting inventory. Loading saved progress overwrites these counts with the saved ones,
+		// and keeps them when nothing is saved.
 		storeItems1.Add(ItemType.Airstrike, new StoreItem(){item = ItemType.Airstrike, count = 5, isEnabled = true});
 		storeItems1.Add(ItemType.HealthKit, new StoreItem(){item = ItemType.HealthKit, count = 5, isEnabled = true});
 
@@ -217,12 +217,12 @@ public class MainGame {
 
 	public void InitializeGame_FromPlayerPrefernces()
 	{
-		// GetInt returns 0 for a missing key. With no saved data, levelsUnlocked becomes 0 and
-		// music and sound turn off.
-		_game.levelsUnlocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED);
+		// A value not saved yet keeps the one it has, so with no saved data levelsUnlocked stays 1
+		// and music and sound stay on.
+		_game.levelsUnlocked = PlayerPrefs.GetInt(Constants.PLAYER_PREF_LEVELS_UNLOCKED, _game.levelsUnlocked);
 		// Flags are saved as 1 for true. Any other value reads as false.
-		_game.isMusic = PlayerPrefs.GetInt(Constants.PLAYER_PREF_MUSIC) == 1 ? true : false;
-		_game.isSound = PlayerPrefs.GetInt(Constants.PLAYER_PREF_SOUND) == 1 ? true : false;
+		_game.isMusic = PlayerPrefs.GetInt(Constants.PLAYER_PREF_MUSIC, _game.isMusic ? 1 : 0) == 1 ? true : false;
+		_game.isSound = PlayerPrefs.GetInt(Constants.PLAYER_PREF_SOUND, _game.isSound ? 1 : 0) == 1 ? true : false;
 		_game.isSharedOnFacebook = PlayerPrefs.GetInt(Constants.PLAYER_PREF_SHARED_ON_FACEBOOK) == 1 ? true : false;
 		_game.isPlayingFirstTime = PlayerPrefs.GetInt(Constants.PLAYER_PREF_PLAYING_FIRST_TIME) == 1 ? true : false;
 		_game.isRemovedAds = PlayerPrefs.GetInt(Constants.PLAYER_PREF_STORE_REMOVE_ADS) == 1 ? true : false;
@@ -238,11 +238,11 @@ public class MainGame {
 		}
 
 		// Coins are read as a float, so the saving side must store this key as a float.
-		_player.coins = PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS);
+		_player.coins = PlayerPrefs.GetFloat(Constants.PLAYER_PREF_COINS, _player.coins);
 
 		// Indexes existing entries, so InitializePlayer must have created the Airstrike and
 		// HealthKit items.
-		_player.storeItems[ItemType.Airstrike].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_AIRSTRIKE_COUNT);
-		_player.storeItems[ItemType.HealthKit].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_HELTH_KIT_COUNT);
+		_player.storeItems[ItemType.Airstrike].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_AIRSTRIKE_COUNT, _player.storeItems[ItemType.Airstrike].count);
+		_player.storeItems[ItemType.HealthKit].count = PlayerPrefs.GetInt(Constants.PLAYER_PREF_HELTH_KIT_COUNT, _player.storeItems[ItemType.HealthKit].count);
 	}
 }

@@ -7,6 +7,9 @@ public class LevelTests : HostTest
 	[Fact]
 	public void ALevelStartsWithItsCountersGunsFirstWaveFullHealthAndBanner()
 	{
+		Engine.LoadScene("Environment1");
+		Run("wait 0.5");
+		Assert.Equal("5 5", Text("airstrikeCounterText") + " " + Text("healthkitCounterText"));
 		Saved(Constants.PLAYER_PREF_GUN3_UNLOCKED, 1);
 		Play(1);
 		Assert.Same(MainGame.Instance.LevelsDictionary[1], MainGame.Instance.Level);

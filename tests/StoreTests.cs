@@ -6,6 +6,11 @@ public class StoreTests : HostTest
 	[Fact]
 	public void ItemStoreSellsAPackForItsPriceAndSavesIt()
 	{
+		// Started with nothing saved, the starting values stand.
+		Engine.LoadScene("Store");
+		Run("wait 0.02");
+		Assert.Equal("5 5 10", Text("playerHealthPackCountText") + " " + Text("playerAirStrikeCountText") + " " + Player.coins);
+		Assert.True(Game.levelsUnlocked == 1 && Game.isMusic && Game.isSound);
 		StartGame();
 		Run("click StoreButton");
 		Assert.Equal("5 x 2 5", Text("healthPackPriceText") + " " + Text("healthPackBuyQunatityText") + " " + Text("playerHealthPackCountText"));

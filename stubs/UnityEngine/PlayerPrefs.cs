@@ -25,16 +25,16 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key)
+		public static int GetInt(string key, int defaultValue = 0)
 		{
 			object value;
-			return values.TryGetValue(key, out value) && value is int ? (int)value : 0;
+			return values.TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
 		}
 
-		public static float GetFloat(string key)
+		public static float GetFloat(string key, float defaultValue = 0f)
 		{
 			object value;
-			return values.TryGetValue(key, out value) && value is float ? (float)value : 0f;
+			return values.TryGetValue(key, out value) && value is float ? (float)value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)
