@@ -40,7 +40,7 @@ public class AirStrikeScript : MonoBehaviour {
 		for(int i = 0; i < postions.Length; i++)
 		{
 			yield return new WaitForSeconds(0.1f);
-			GameObject clone = Instantiate(blast_prefab,postions[i].position, postions[i].rotation) as GameObject;
+			Instantiate(blast_prefab,postions[i].position, postions[i].rotation);
 		}
 	}
 }

@@ -223,9 +223,7 @@ public class EnemyHandler : MonoBehaviour {
     }
 
     void ShowMuzzle(){
-        Vector3 muzzleInstantiatePos = muzzlePosition.position;
-        muzzleInstantiatePos = new Vector3(muzzleInstantiatePos.x, muzzleInstantiatePos.y, muzzleInstantiatePos.z);
-        GameObject muzzle_ = Instantiate(muzzle, muzzleInstantiatePos, transform.rotation ) as GameObject;
+        Instantiate(muzzle, muzzlePosition.position, transform.rotation );
 
     }
 
@@ -238,7 +236,6 @@ public class EnemyHandler : MonoBehaviour {
         
         if (!isDead) {
 
-            GameObject crosshair = GameObject.Find("crosshair");
             if (Physics.Raycast (spawner.transform.position, spawner.transform.TransformDirection (Vector3.forward), out hit)) {            
                 //if computer is hit
                 if (hit.transform.gameObject == gameObject || hit.transform.gameObject == head) {
@@ -319,8 +316,7 @@ public class EnemyHandler : MonoBehaviour {
 
     void UpdateEnemyHealthBar()
     {
-        float damageFactor = 0f;
-        damageFactor = MainGame.Instance.CurrentGun.Damage / 100f;
+        float damageFactor = MainGame.Instance.CurrentGun.Damage / 100f;
         // E.g. Damage 30 takes 0.3 off the x scale per hit; clamped below so it never turns
         // negative.
         healthBar.transform.localScale += new Vector3(-damageFactor, 0f, 0f);

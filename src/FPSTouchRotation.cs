@@ -27,7 +27,6 @@ public class FPSTouchRotation : MonoBehaviour {
         if (Input.touchCount > 0)
         {
             // Reads the first touch only; other fingers are ignored.
-            Quaternion originalRotation = transform.rotation;
             if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {               
                 // Angles accumulate and are clamped, so the view can turn at most 90 degrees

@@ -161,9 +161,7 @@ public class MainGame {
 		storeItems1.Add(ItemType.Airstrike, new StoreItem(){item = ItemType.Airstrike, count = 5, isEnabled = true});
 		storeItems1.Add(ItemType.HealthKit, new StoreItem(){item = ItemType.HealthKit, count = 5, isEnabled = true});
 
-		Player player = new Player(){ coins = 10, health = 100, totalHealth = 100, isDead = false, score = 0, storeItems = storeItems1 };
-		
-		_player = player;
+		_player = new Player(){ coins = 10, health = 100, totalHealth = 100, isDead = false, score = 0, storeItems = storeItems1 };
 	}
 
 	private void InitializeStore()

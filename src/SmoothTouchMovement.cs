@@ -27,8 +27,6 @@ public class SmoothTouchMovement : MonoBehaviour
 	        if (Input.touchCount > 0)
 	        {
 	
-	            Touch touch = Input.GetTouch(0);
-	
 	            x += Input.GetTouch(0).deltaPosition.x;		
 	            y += Input.GetTouch(0).deltaPosition.y;
 				

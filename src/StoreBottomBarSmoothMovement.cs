@@ -34,7 +34,6 @@ public class StoreBottomBarSmoothMovement : MonoBehaviour {
 			{
 				if (Input.touchCount > 0)
 				{
-					Touch touch= Input.GetTouch(0);
 					// GetTouch is 0 indexed so we get the first touch
 					x += Input.GetTouch(0).deltaPosition.x ;
 					y += Input.GetTouch(0).deltaPosition.y;

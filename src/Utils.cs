@@ -52,10 +52,8 @@ public class Utils  {
 	public static void makeMultiresObject(Transform obj)
 	{
 		float scale_x = obj.localScale.x;
-		float scale_y = obj.localScale.y;
 		
 		var scaleX = scale_x * 640 / 960 * Screen.width / Screen.height;
-		var scaleY = scale_y * 960 / 640 * Screen.width / Screen.height;
 		// Only the x scale and x position are adjusted. y and z stay unchanged.
 		obj.localScale = new Vector3(scaleX, obj.localScale.y, obj.localScale.z);
 		
@@ -69,8 +67,7 @@ public class Utils  {
 
 			float scale_x = obj.localScale.x; 
 
-			var scaleX = scale_x * 640 / 960 * Screen.width / Screen.height;
-			return scaleX;
+			return scale_x * 640 / 960 * Screen.width / Screen.height;
 	}
 	
 	public static float getMultiObjectY(Transform obj)
@@ -81,8 +78,7 @@ public class Utils  {
 	
 	public static float getMultiObjPosX(float x)
 	{
-			var x_new = x * 640 / 960 * Screen.width / Screen.height;
-			return x_new;
+			return x * 640 / 960 * Screen.width / Screen.height;
 	}
 
 	public static bool isInternetConnected()
