@@ -155,13 +155,13 @@ public class MainGame {
 
 	private void InitializePlayer()
 	{
-		Dictionary<ItemType, StoreItem> storeItems1 = new Dictionary<ItemType, StoreItem>();
+		Dictionary<ItemType, StoreItem> storeItems = new Dictionary<ItemType, StoreItem>();
 		// Starting inventory. Loading saved progress overwrites these counts with the saved ones,
 		// and keeps them when nothing is saved.
-		storeItems1.Add(ItemType.Airstrike, new StoreItem(){item = ItemType.Airstrike, count = 5, isEnabled = true});
-		storeItems1.Add(ItemType.HealthKit, new StoreItem(){item = ItemType.HealthKit, count = 5, isEnabled = true});
+		storeItems.Add(ItemType.Airstrike, new StoreItem(){item = ItemType.Airstrike, count = 5, isEnabled = true});
+		storeItems.Add(ItemType.HealthKit, new StoreItem(){item = ItemType.HealthKit, count = 5, isEnabled = true});
 
-		_player = new Player(){ coins = 10, health = 100, totalHealth = 100, isDead = false, score = 0, storeItems = storeItems1 };
+		_player = new Player(){ coins = 10, health = 100, totalHealth = 100, isDead = false, score = 0, storeItems = storeItems };
 	}
 
 	private void InitializeStore()
