@@ -246,7 +246,7 @@ public class EnemyHandler : MonoBehaviour {
                         if (hit.transform.gameObject == head) {
                             PlayHeadshotAnimation ();
                             enemy.Health = 0;
-                            healthBar.transform.localScale = new Vector3 (0, 0, 0);
+                            healthBar.transform.localScale = Vector3.zero;
                             GameObject.Find("EventBroadcaster").GetComponent<EventBroadcaster>().HeadShot();
                         } else {
                             // Damage is a percentage of full health, e.g. gun Damage 25 on 100
@@ -322,7 +322,7 @@ public class EnemyHandler : MonoBehaviour {
         healthBar.transform.localScale += new Vector3(-damageFactor, 0f, 0f);
         if (healthBar.transform.localScale.x <= 0)
         {
-            healthBar.transform.localScale = new Vector3(0, 0, 0);
+            healthBar.transform.localScale = Vector3.zero;
         }
     }
 

@@ -217,7 +217,7 @@ public class GameController : MonoBehaviour {
 		// New enemies appear 5 seconds after a kill; the position is replaced by a free slot in
 		// the enemy's Start.
 		yield return new WaitForSeconds (5f);
-		Instantiate (enemy_Prefab, new Vector3 (0f, 0f, 0f), transform.rotation);
+		Instantiate (enemy_Prefab, Vector3.zero, transform.rotation);
 	}
 
 	void HandleReload_ButtonClickedEvent(){
@@ -319,7 +319,7 @@ public class GameController : MonoBehaviour {
 		// Spawns the first wave and counts it toward the level's total.
 		for (int i = 0; i < MainGame.Instance.Level.MaxNumberOfEnemiesAtATime; i++) {
 			enemiesGeneratedCount += 1;
-			Instantiate (enemy_Prefab, new Vector3 (0f, 0f, 0f), transform.rotation);
+			Instantiate (enemy_Prefab, Vector3.zero, transform.rotation);
 		}
 
 
